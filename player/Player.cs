@@ -62,10 +62,20 @@ public static class Player
 		gui.dice10sides = Prefab("d10");
 		gui.dice12sides = Prefab("d12");
 		gui.dice20sides = Prefab("d20");
+		StartNewScripts();
+	}
+
+	/// <summary>
+	/// As the engine does, a script's Start runs once, before its first Update.
+	/// </summary>
+	private static void StartNewScripts()
+	{
 		foreach (MonoBehaviour script in Scripts())
 		{
-			started.Add(script);
-			Call(script, "Start");
+			if (started.Add(script))
+			{
+				Call(script, "Start");
+			}
 		}
 	}
 
@@ -109,12 +119,9 @@ public static class Player
 		}
 		frame++;
 		Time.time = frame / 10f;
+		StartNewScripts();
 		foreach (MonoBehaviour script in Scripts())
 		{
-			if (started.Add(script))
-			{
-				Call(script, "Start");
-			}
 			Call(script, "Update");
 		}
 		foreach (MonoBehaviour script in Scripts())
@@ -126,7 +133,7 @@ public static class Player
 
 	public static void Print()
 	{
-		Console.WriteLine("time " + Time.time.ToString(CultureInfo.InvariantCulture) + (camera.isOrthoGraphic ? ", orthographic size " : ", field of view ") + (camera.isOrthoGraphic ? camera.orthographicSize : camera.fieldOfView).ToString(CultureInfo.InvariantCulture));
+		Console.WriteLine("time " + Time.time.ToString(CultureInfo.InvariantCulture) + (camera.isOrthoGraphic ? ", orthographic size " + camera.orthographicSize.ToString(CultureInfo.InvariantCulture) : ", field of view " + camera.fieldOfView.ToString(CultureInfo.InvariantCulture)));
 		foreach (GameObject die in GameObject.scene.Where(obj => obj.rigidbody != null))
 		{
 			Console.WriteLine(die.name + " at " + die.transform.position + ", force " + die.rigidbody.force);
