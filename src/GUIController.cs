@@ -145,37 +145,37 @@ public class GUIController : MonoBehaviour
 		{
 			Transform transform = dice4sideArray[dice4sideArray.length - 1] as Transform;
 			UnityEngine.Object.Destroy(transform.gameObject);
-			((System.Collections.CollectionBase)dice4sideArray).RemoveAt(dice4sideArray.length - 1);
+			dice4sideArray.RemoveAt(dice4sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)90), getHeightPosition((float)7), getWidthPosition((float)9), getWidthPosition((float)9)), content6delete) && dice6sideArray.length > 0)
 		{
 			Transform transform2 = dice6sideArray[dice6sideArray.length - 1] as Transform;
 			UnityEngine.Object.Destroy(transform2.gameObject);
-			((System.Collections.CollectionBase)dice6sideArray).RemoveAt(dice6sideArray.length - 1);
+			dice6sideArray.RemoveAt(dice6sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)81), getHeightPosition((float)27), getWidthPosition((float)9), getWidthPosition((float)9)), content8delete) && dice8sideArray.length > 0)
 		{
 			Transform transform3 = dice8sideArray[dice8sideArray.length - 1] as Transform;
 			UnityEngine.Object.Destroy(transform3.gameObject);
-			((System.Collections.CollectionBase)dice8sideArray).RemoveAt(dice8sideArray.length - 1);
+			dice8sideArray.RemoveAt(dice8sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)90), getHeightPosition((float)27), getWidthPosition((float)9), getWidthPosition((float)9)), content10delete) && dice10sideArray.length > 0)
 		{
 			Transform transform4 = dice10sideArray[dice10sideArray.length - 1] as Transform;
 			UnityEngine.Object.Destroy(transform4.gameObject);
-			((System.Collections.CollectionBase)dice10sideArray).RemoveAt(dice10sideArray.length - 1);
+			dice10sideArray.RemoveAt(dice10sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)81), getHeightPosition((float)47), getWidthPosition((float)9), getWidthPosition((float)9)), content12delete) && dice12sideArray.length > 0)
 		{
 			Transform transform5 = dice12sideArray[dice12sideArray.length - 1] as Transform;
 			UnityEngine.Object.Destroy(transform5.gameObject);
-			((System.Collections.CollectionBase)dice12sideArray).RemoveAt(dice12sideArray.length - 1);
+			dice12sideArray.RemoveAt(dice12sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)90), getHeightPosition((float)47), getWidthPosition((float)9), getWidthPosition((float)9)), content20delete) && dice20sideArray.length > 0)
 		{
 			Transform transform6 = dice20sideArray[dice20sideArray.length - 1] as Transform;
 			UnityEngine.Object.Destroy(transform6.gameObject);
-			((System.Collections.CollectionBase)dice20sideArray).RemoveAt(dice20sideArray.length - 1);
+			dice20sideArray.RemoveAt(dice20sideArray.length - 1);
 		}
 		// Two identical launch buttons sit on either side so either hand can throw.
 		if (GUI.Button(new Rect(getWidthPosition((float)2), getHeightPosition((float)60), getWidthPosition((float)15), getWidthPosition((float)15)), contentLaunchDices))
@@ -233,13 +233,13 @@ public class GUIController : MonoBehaviour
 	public virtual float getWidthPosition(float numColumn)
 	{
 		// Example: on a 1280-wide screen, column 9 gives 115.2 pixels.
-		return (float)Screen.width * numColumn / 100f;
+		return Screen.width * numColumn / 100f;
 	}
 
 	public virtual float getHeightPosition(float numRow)
 	{
 		// Example: on a 720-high screen, row 60 gives 540 pixels.
-		return (float)Screen.height * numRow / 80f;
+		return Screen.height * numRow / 80f;
 	}
 
 	public virtual float generateRandomValue()
