@@ -18,17 +18,17 @@ public class DiceController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector = Vector3.zero;
-		vector.z = Input.acceleration.y;
-		vector.x = Input.acceleration.x;
+		Vector3 tilt = Vector3.zero;
+		tilt.z = Input.acceleration.y;
+		tilt.x = Input.acceleration.x;
 		// A tilt longer than one unit is cut to length one, so force never exceeds speed per
 		// second; smaller tilts keep their size.
-		if (!(vector.sqrMagnitude <= 1))
+		if (!(tilt.sqrMagnitude <= 1))
 		{
-			vector.Normalize();
+			tilt.Normalize();
 		}
-		vector *= Time.deltaTime;
-		base.rigidbody.AddForce(vector * speed);
+		tilt *= Time.deltaTime;
+		base.rigidbody.AddForce(tilt * speed);
 	}
 
 	public virtual void Main()

@@ -29,12 +29,12 @@ public class DiceControllerPC : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = Input.GetAxis("Horizontal");
-		float num2 = Input.GetAxis("Vertical");
+		float horizontal = Input.GetAxis("Horizontal");
+		float vertical = Input.GetAxis("Vertical");
 		// Gravity is pushed down on the Y axis while the arrow keys drive X and Z; with no input
 		// only the downward pull remains.
-		Vector3 vector = new Vector3(num, -gravity, num2);
-		base.rigidbody.AddForce(vector * speed * Time.deltaTime);
+		Vector3 direction = new Vector3(horizontal, -gravity, vertical);
+		base.rigidbody.AddForce(direction * speed * Time.deltaTime);
 	}
 
 	public virtual void Main()

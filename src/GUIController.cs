@@ -111,70 +111,64 @@ public class GUIController : MonoBehaviour
 		// square.
 		if (GUI.Button(new Rect(getWidthPosition((float)2), getHeightPosition((float)7), getWidthPosition((float)9), getWidthPosition((float)9)), content4))
 		{
-			object value = createDice(dice4sides);
-			dice4sideArray.Add(value);
+			dice4sideArray.Add(createDice(dice4sides));
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)11), getHeightPosition((float)7), getWidthPosition((float)9), getWidthPosition((float)9)), content6))
 		{
-			object value = createDice(dice6sides);
-			dice6sideArray.Add(value);
+			dice6sideArray.Add(createDice(dice6sides));
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)2), getHeightPosition((float)27), getWidthPosition((float)9), getWidthPosition((float)9)), content8))
 		{
-			object value = createDice(dice8sides);
-			dice8sideArray.Add(value);
+			dice8sideArray.Add(createDice(dice8sides));
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)11), getHeightPosition((float)27), getWidthPosition((float)9), getWidthPosition((float)9)), content10))
 		{
-			object value = createDice(dice10sides);
-			dice10sideArray.Add(value);
+			dice10sideArray.Add(createDice(dice10sides));
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)2), getHeightPosition((float)47), getWidthPosition((float)9), getWidthPosition((float)9)), content12))
 		{
-			object value = createDice(dice12sides);
-			dice12sideArray.Add(value);
+			dice12sideArray.Add(createDice(dice12sides));
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)11), getHeightPosition((float)47), getWidthPosition((float)9), getWidthPosition((float)9)), content20))
 		{
-			object value = createDice(dice20sides);
-			dice20sideArray.Add(value);
+			dice20sideArray.Add(createDice(dice20sides));
 		}
 		// Removal is guarded by the count, so pressing on an empty list does nothing; the newest
 		// die of that type is destroyed and dropped from the list.
 		if (GUI.Button(new Rect(getWidthPosition((float)81), getHeightPosition((float)7), getWidthPosition((float)9), getWidthPosition((float)9)), content4delete) && dice4sideArray.length > 0)
 		{
-			Transform transform = dice4sideArray[dice4sideArray.length - 1] as Transform;
-			UnityEngine.Object.Destroy(transform.gameObject);
+			Transform dice = dice4sideArray[dice4sideArray.length - 1] as Transform;
+			UnityEngine.Object.Destroy(dice.gameObject);
 			dice4sideArray.RemoveAt(dice4sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)90), getHeightPosition((float)7), getWidthPosition((float)9), getWidthPosition((float)9)), content6delete) && dice6sideArray.length > 0)
 		{
-			Transform transform2 = dice6sideArray[dice6sideArray.length - 1] as Transform;
-			UnityEngine.Object.Destroy(transform2.gameObject);
+			Transform dice = dice6sideArray[dice6sideArray.length - 1] as Transform;
+			UnityEngine.Object.Destroy(dice.gameObject);
 			dice6sideArray.RemoveAt(dice6sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)81), getHeightPosition((float)27), getWidthPosition((float)9), getWidthPosition((float)9)), content8delete) && dice8sideArray.length > 0)
 		{
-			Transform transform3 = dice8sideArray[dice8sideArray.length - 1] as Transform;
-			UnityEngine.Object.Destroy(transform3.gameObject);
+			Transform dice = dice8sideArray[dice8sideArray.length - 1] as Transform;
+			UnityEngine.Object.Destroy(dice.gameObject);
 			dice8sideArray.RemoveAt(dice8sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)90), getHeightPosition((float)27), getWidthPosition((float)9), getWidthPosition((float)9)), content10delete) && dice10sideArray.length > 0)
 		{
-			Transform transform4 = dice10sideArray[dice10sideArray.length - 1] as Transform;
-			UnityEngine.Object.Destroy(transform4.gameObject);
+			Transform dice = dice10sideArray[dice10sideArray.length - 1] as Transform;
+			UnityEngine.Object.Destroy(dice.gameObject);
 			dice10sideArray.RemoveAt(dice10sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)81), getHeightPosition((float)47), getWidthPosition((float)9), getWidthPosition((float)9)), content12delete) && dice12sideArray.length > 0)
 		{
-			Transform transform5 = dice12sideArray[dice12sideArray.length - 1] as Transform;
-			UnityEngine.Object.Destroy(transform5.gameObject);
+			Transform dice = dice12sideArray[dice12sideArray.length - 1] as Transform;
+			UnityEngine.Object.Destroy(dice.gameObject);
 			dice12sideArray.RemoveAt(dice12sideArray.length - 1);
 		}
 		if (GUI.Button(new Rect(getWidthPosition((float)90), getHeightPosition((float)47), getWidthPosition((float)9), getWidthPosition((float)9)), content20delete) && dice20sideArray.length > 0)
 		{
-			Transform transform6 = dice20sideArray[dice20sideArray.length - 1] as Transform;
-			UnityEngine.Object.Destroy(transform6.gameObject);
+			Transform dice = dice20sideArray[dice20sideArray.length - 1] as Transform;
+			UnityEngine.Object.Destroy(dice.gameObject);
 			dice20sideArray.RemoveAt(dice20sideArray.length - 1);
 		}
 		// Two identical launch buttons sit on either side so either hand can throw.
@@ -192,10 +186,10 @@ public class GUIController : MonoBehaviour
 	{
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		// One six-sided die is always present at start, dropped from height 5 at a random spot.
-		float value = generateRandomValue();
-		float value2 = generateRandomValue();
-		Transform value3 = (Transform)UnityEngine.Object.Instantiate(dice6sides, new Vector3(value, (float)5, value2), Quaternion.identity);
-		dice6sideArray.Add(value3);
+		float x = generateRandomValue();
+		float z = generateRandomValue();
+		Transform dice = (Transform)UnityEngine.Object.Instantiate(dice6sides, new Vector3(x, (float)5, z), Quaternion.identity);
+		dice6sideArray.Add(dice);
 		// Button images must sit under a Resources folder with these exact names, or the contents
 		// get no image.
 		image4 = (Texture2D)Resources.Load("addDice4");
@@ -263,15 +257,15 @@ public class GUIController : MonoBehaviour
 
 	public virtual object createDice(object dicePrefabObject)
 	{
-		object obj = dicePrefabObject;
+		object prefab = dicePrefabObject;
 		// The prefab arrives as an object, so it is coerced to a Unity object before cloning.
 		if (!(dicePrefabObject is UnityEngine.Object))
 		{
-			obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(UnityEngine.Object));
+			prefab = Boo.Lang.Runtime.RuntimeServices.Coerce(prefab, typeof(UnityEngine.Object));
 		}
 		// New dice drop from height 15, higher than thrown dice, so they fall in from above the
 		// table.
-		return UnityEngine.Object.Instantiate((UnityEngine.Object)obj, new Vector3(generateRandomValue(), (float)15, generateRandomValue()), Quaternion.identity);
+		return UnityEngine.Object.Instantiate((UnityEngine.Object)prefab, new Vector3(generateRandomValue(), (float)15, generateRandomValue()), Quaternion.identity);
 	}
 
 	public virtual void launchDices()
@@ -289,26 +283,26 @@ public class GUIController : MonoBehaviour
 		// Entries that are not transforms are skipped.
 		for (int i = 0; i < diceArray.length; i++)
 		{
-			Transform transform = diceArray[i] as Transform;
-			if (transform != null)
+			Transform dice = diceArray[i] as Transform;
+			if (dice != null)
 			{
 				// Each call resets the position and rotation, so only the last placement stays,
 				// while the three forces all add to the rigidbody.
-				launchDicePC(transform);
-				launchDicePC(transform);
-				launchDicePC(transform);
+				launchDicePC(dice);
+				launchDicePC(dice);
+				launchDicePC(dice);
 			}
 		}
 	}
 
 	public virtual void launchDicePC(Transform dice)
 	{
-		Vector3 vector = new Vector3(generateRandomMovement(), -gravity, generateRandomMovement());
+		Vector3 direction = new Vector3(generateRandomMovement(), -gravity, generateRandomMovement());
 		dice.position = new Vector3(generateRandomValue(), (float)5, generateRandomValue());
 		dice.rotation = UnityEngine.Random.rotation;
 		// Multiplying by frame time makes the throw strength depend on the frame rate at the
 		// moment of the press.
-		dice.gameObject.rigidbody.AddForce(vector * speed * Time.deltaTime);
+		dice.gameObject.rigidbody.AddForce(direction * speed * Time.deltaTime);
 	}
 
 	public virtual void Main()

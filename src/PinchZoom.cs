@@ -26,18 +26,18 @@ public class PinchZoom : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = false;
+		bool doubleTap = false;
 		if (Input.GetKeyDown(KeyCode.D))
 		{
 			// A press counts as a double only if it comes less than 0.3 seconds after the previous
 			// one; the time is recorded on every press, so a third quick press also counts.
 			if (!(Time.time >= _doubleTapTimeD + 0.3f))
 			{
-				flag = true;
+				doubleTap = true;
 			}
 			_doubleTapTimeD = Time.time;
 		}
-		if (flag)
+		if (doubleTap)
 		{
 			Debug.Log("DoubleTapD");
 			zoomIn();
