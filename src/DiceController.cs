@@ -23,7 +23,7 @@ public class DiceController : MonoBehaviour
 		tilt.x = Input.acceleration.x;
 		// A tilt longer than one unit is cut to length one, so force never exceeds speed per
 		// second; smaller tilts keep their size.
-		if (!(tilt.sqrMagnitude <= 1))
+		if (tilt.sqrMagnitude > 1)
 		{
 			tilt.Normalize();
 		}

@@ -248,7 +248,7 @@ public class GUIController : MonoBehaviour
 	/// </summary>
 	public virtual float generateRandomMovement()
 	{
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			return UnityEngine.Random.Range(maxValueForRandomMovement / 2f, maxValueForRandomMovement);
 		}

@@ -31,7 +31,7 @@ public class PinchZoom : MonoBehaviour
 		{
 			// A press counts as a double only if it comes less than 0.3 seconds after the previous
 			// one; the time is recorded on every press, so a third quick press also counts.
-			if (!(Time.time >= _doubleTapTimeD + 0.3f))
+			if (Time.time < _doubleTapTimeD + 0.3f)
 			{
 				doubleTap = true;
 			}
