@@ -40,13 +40,13 @@ public class PinchZoom : MonoBehaviour
 		if (doubleTap)
 		{
 			Debug.Log("DoubleTapD");
-			zoomIn();
+			zoomOut();
 		}
 	}
 
-	public virtual void zoomIn()
+	public virtual void zoomOut()
 	{
-		// Despite the name this widens the view: orthographic size grows with a floor of 0.1, and
+		// Widens the view: orthographic size grows with a floor of 0.1, and
 		// field of view grows but stays within 0.1 to 179.9 degrees. Each double press adds 0.25
 		// with the default values.
 		if (base.camera.isOrthoGraphic)
