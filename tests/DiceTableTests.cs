@@ -9,7 +9,7 @@ using Xunit;
 /// <summary>
 /// Each test lays out the player's scene and runs frames through its own step with typed lines.
 /// </summary>
-public class JobTests
+public class DiceTableTests
 {
 	// Kind, then where its add and its remove buttons are clicked on the 1280 x 720 screen.
 	private static readonly string[][] buttons =
