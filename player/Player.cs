@@ -134,10 +134,18 @@ public static class Player
 	public static void Print()
 	{
 		Console.WriteLine("time " + Time.time.ToString(CultureInfo.InvariantCulture) + (camera.isOrthoGraphic ? ", orthographic size " + camera.orthographicSize.ToString(CultureInfo.InvariantCulture) : ", field of view " + camera.fieldOfView.ToString(CultureInfo.InvariantCulture)));
-		foreach (GameObject die in GameObject.scene.Where(obj => obj.rigidbody != null))
+		foreach (GameObject die in Dice())
 		{
 			Console.WriteLine(die.name + " at " + die.transform.position + ", force " + die.rigidbody.force);
 		}
+	}
+
+	/// <summary>
+	/// The dice in the scene: the objects with a rigidbody, in the order they came.
+	/// </summary>
+	public static IEnumerable<GameObject> Dice()
+	{
+		return GameObject.scene.Where(obj => obj.rigidbody != null);
 	}
 
 	private static List<MonoBehaviour> Scripts()

@@ -34,7 +34,7 @@ public class DiceTableTests
 
 	private static Rigidbody FirstDie()
 	{
-		return GameObject.scene.First(obj => obj.rigidbody != null).rigidbody;
+		return Player.Dice().First().rigidbody;
 	}
 
 	[Fact]
@@ -43,7 +43,7 @@ public class DiceTableTests
 		Player.Load();
 		Transform die = Newest("6");
 		Assert.Equal(1, List("6").length);
-		Assert.Equal(new[] { die.gameObject }, GameObject.scene.Where(obj => obj.rigidbody != null));
+		Assert.Equal(new[] { die.gameObject }, Player.Dice());
 		Assert.Equal("d6", die.gameObject.name);
 		Assert.Equal(5f, die.position.y);
 		Assert.InRange(die.position.x, -3f, 3f);
@@ -101,7 +101,7 @@ public class DiceTableTests
 		{
 			Player.Frame("click " + button[1]);
 		}
-		GameObject[] dice = GameObject.scene.Where(obj => obj.rigidbody != null).ToArray();
+		GameObject[] dice = Player.Dice().ToArray();
 		float[] before = dice.Select(die => die.rigidbody.force.y).ToArray();
 		Player.Frame(launch);
 		for (int i = 0; i < dice.Length; i++)
